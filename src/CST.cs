@@ -101,7 +101,7 @@ namespace IdenityLock
                 // the program whatever the current directory is. For a CodeBase of "\Program
                 // Files\App\App.exe" and "Categories.xml", the result is "\Program
                 // Files\App\Categories.xml".
-                string dirPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                string dirPath = GetFilePath();
                 // A backslash is appended by hand, so the filename should be a bare name with no
                 // leading separator.
                 dirPath = dirPath + "\\" + filename;
@@ -110,8 +110,8 @@ namespace IdenityLock
             public static string GetFilePath()
             {
                 // Returns the folder with no trailing separator, so callers must add one before a
-                // file name.
-                string dirPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+                // file name. A CodeBase may be a file:/// address, so it is read as a Uri.
+                string dirPath = System.IO.Path.GetDirectoryName(new System.Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
                 return dirPath;
             }
 

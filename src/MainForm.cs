@@ -351,6 +351,7 @@ namespace IdenityLock
 			this.toolBar1.Buttons.Add(this.toolBarButton8);
 			this.toolBar1.ImageList = this.imageList1;
 			this.toolBar1.Name = "toolBar1";
+			this.toolBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.toolBar1.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
 			this.toolBarButton1.ImageIndex = 0;
 			this.toolBarButton2.ImageIndex = 1;

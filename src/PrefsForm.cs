@@ -511,6 +511,7 @@ namespace IdenityLock
 			this.toolBarPref.Buttons.Add(this.toolBarButton2);
 			this.toolBarPref.Buttons.Add(this.toolBarButton3);
 			this.toolBarPref.ImageList = this.imageList1;
+			this.toolBarPref.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.toolBarPref.Name = "toolBarPref";
 			this.toolBarPref.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
 			// 
