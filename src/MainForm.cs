@@ -1815,7 +1815,7 @@ namespace IdenityLock
 				{
 					Functions.BlowLoadRegFromFile(
 						CST.GetFilePath("image.gid"),
-						TeaCrypto.XTea.xTea.Decrypt(strRegValue, ""), 
+						TeaCrypto.XTea.xTea.Decrypt(strRegValue, "REGISTRATION_KEY_PLACEHOLDER"), 
 						out bLoad);
 				}
 				catch
@@ -1827,13 +1827,13 @@ namespace IdenityLock
 			// if load = false then registry.gid matches image.gid
 			if(!bLoad)
 			{
-				if(TeaCrypto.XTea.xTea.Decrypt(this.strRegValue, "") == MakeMagic(userName))
+				if(TeaCrypto.XTea.xTea.Decrypt(this.strRegValue, "REGISTRATION_KEY_PLACEHOLDER") == MakeMagic(userName))
 				{
 					// if string == name/magic then hide demo window and show registered dlg
 					HandleLoginSplashPanels();
 				}
 
-				if(TeaCrypto.XTea.xTea.Decrypt(this.strRegValue, "") != MakeMagic(userName))
+				if(TeaCrypto.XTea.xTea.Decrypt(this.strRegValue, "REGISTRATION_KEY_PLACEHOLDER") != MakeMagic(userName))
 				{
 					// set the file as demo
 					this.lblOwnerName.Text = WinReg.GetOwnerName();
@@ -1906,7 +1906,7 @@ namespace IdenityLock
 			{
 				try
 				{
-					strValue = TeaCrypto.XTea.xTea.Decrypt(strValue, "");
+					strValue = TeaCrypto.XTea.xTea.Decrypt(strValue, "ENCRYPTION_KEY_PLACEHOLDER");
 
 					// if load = false then registry.gid matches image.gid
 					Functions.BlowLoadRegFromFile(CST.GetFilePath("image.gid"), "Demo1", out bLoad);
@@ -2123,7 +2123,7 @@ namespace IdenityLock
 			pwReg.GetValue("uia_1aqzx_4rll30", "Qxev2yQreALOC75TruL82", ref strRegValue);
 			if (strRegValue != null)
 			{
-				if(TeaCrypto.XTea.xTea.Decrypt(strRegValue, "") != MakeMagic(WinReg.PocketUserValue()))
+				if(TeaCrypto.XTea.xTea.Decrypt(strRegValue, "REGISTRATION_KEY_PLACEHOLDER") != MakeMagic(WinReg.PocketUserValue()))
 				{
 					this.lblOwner.Text = "DEMO";
 				}
