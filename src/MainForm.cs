@@ -42,7 +42,7 @@ namespace IdenityLock
 		private System.Windows.Forms.Button btnOkPnl2;
 		private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
 		private System.Windows.Forms.Button btnLoginNew;
-		private System.Windows.Forms.Timer timerMain;
+		private IdleTimer timerMain;
 		private System.Windows.Forms.ToolBarButton toolBarButton2;
 		private System.Windows.Forms.ToolBarButton toolBarButton3;
 		private System.Windows.Forms.ToolBarButton toolBarButton4;
@@ -281,7 +281,7 @@ namespace IdenityLock
 			this.lblPwNew = new System.Windows.Forms.Label();
 			this.btnCancelPnl2 = new System.Windows.Forms.Button();
 			this.btnOkPnl2 = new System.Windows.Forms.Button();
-			this.timerMain = new System.Windows.Forms.Timer();
+			this.timerMain = new IdleTimer();
 			this.pnlRecInfo = new System.Windows.Forms.Panel();
 			this.picBoxRecIcon = new System.Windows.Forms.PictureBox();
 			this.lblRecFld10 = new System.Windows.Forms.Label();

@@ -70,7 +70,7 @@ namespace IdenityLock
 		private System.Windows.Forms.MenuItem menuItemCopy;
 		private System.Windows.Forms.MenuItem menuItemPaste;
 		private System.Windows.Forms.PictureBox pictureBox1;
-		private System.Windows.Forms.Timer timerPref;
+		private IdleTimer timerPref;
 		private System.Windows.Forms.Button btnColor17;
 		private System.Windows.Forms.ToolBarButton toolBarButton3;
 		private System.Windows.Forms.ToolBarButton toolBarButton2;
@@ -124,7 +124,7 @@ namespace IdenityLock
 			this.btnCatAdd = new System.Windows.Forms.Button();
 			this.inputPanelPref = new Microsoft.WindowsCE.Forms.InputPanel();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.timerPref = new System.Windows.Forms.Timer();
+			this.timerPref = new IdleTimer();
 			this.toolBarButton3 = new System.Windows.Forms.ToolBarButton();
 			this.toolBarButton2 = new System.Windows.Forms.ToolBarButton();
 			this.toolBarButton1 = new System.Windows.Forms.ToolBarButton();
