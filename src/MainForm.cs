@@ -2159,6 +2159,7 @@ namespace IdenityLock
 		{
 			timerMain.Enabled = false;
 			PrefsForm PrefsFrm = new PrefsForm(this);
+			PrefsFrm.Show();
 		}
 
 		private void menuItemPassGen_Click(object sender, System.EventArgs e)
