@@ -231,6 +231,13 @@ namespace IdenityLock
 			inputPanel1.Enabled = true;
 		}
 
+		protected override void OnLoad(EventArgs e)
+		{
+			// the toolbar sits below the 240x268 screen area, as the device's does
+			this.ClientSize = new Size(240, 268 + toolBar1.Height);
+			base.OnLoad(e);
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			base.Dispose(disposing);
