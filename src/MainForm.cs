@@ -1065,6 +1065,7 @@ namespace IdenityLock
 				this.listViewRecs.LargeImageList = Global.largeImages;
 				this.listViewRecs.SmallImageList = Global.smallImagesUp;
 				Functions.PopulateListView(this.listViewRecs, this.treeView1);
+				ToolBarEnableNav();
 			}
 		}
 

@@ -142,6 +142,7 @@ namespace IdentityLock.Tests
 			Assert.Single(Answer(DialogResult.OK, () => ClickToolBar(form, "toolBar1", 1)));
 			Assert.Single(list.Items);
 			Assert.Equal("Mail", list.Items[0].Text);
+			Assert.False(Get<ToolBar>(form, "toolBar1").Buttons[2].Enabled);
 			Assert.True(LoadVault("ann", "pw"));
 			Assert.Equal("Mail", ((Record)Global.mAllRecs[0]).AcctName);
 			Assert.Single(Global.mAllRecs);
