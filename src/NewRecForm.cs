@@ -381,7 +381,7 @@ namespace IdenityLock
 			}
 
 			Functions.BlowSaveDataToFile(Global.Instance.CurUserKey,
-				CST.GetFilePath() + "\\" + Global.Instance.CurrentUser + ".pwv", option);
+				CST.GetFilePath(Global.Instance.CurrentUser + ".pwv"), option);
 			CloseForm(true);
 		}
 
