@@ -653,6 +653,11 @@ namespace IdenityLock
 				btnCatDel.Enabled = true;
 				txtBoxCat.Text = lstBoxCat.Text;
 			}
+			else
+			{
+				btnCatUpd.Enabled = false;
+				btnCatDel.Enabled = false;
+			}
 		}
 
 		private void comboBoxDelay_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -692,6 +697,7 @@ namespace IdenityLock
 		{
 			timerPref.Interval = Global.Instance.TmrLen;
 			ResetColorBtns();
+			intSelColorARBG = btnPanelColor.BackColor.ToArgb();
 			ActiveButton = "PanelColor";
 			this.inputPanelPref.Enabled = false;
 			ControlsDisable();
@@ -702,6 +708,7 @@ namespace IdenityLock
 		{
 			timerPref.Interval = Global.Instance.TmrLen;
 			ResetColorBtns();
+			intSelColorARBG = btnRecordColor.BackColor.ToArgb();
 			ActiveButton = "RecordColor";
 			this.inputPanelPref.Enabled = false;
 			ControlsDisable();
@@ -711,8 +718,10 @@ namespace IdenityLock
 		private void btnCatDel_Click(object sender, System.EventArgs e)
 		{
 			timerPref.Interval = Global.Instance.TmrLen;
+			timerPref.Enabled = false;
 			DialogResult dialogConfirm = MessageBox.Show("Delete the selected category?", "Verify Delete",
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+			timerPref.Enabled = true;
 			if (dialogConfirm == DialogResult.Yes)
 			{
 				Changed = true;
@@ -721,8 +730,7 @@ namespace IdenityLock
 				int idx = 0;
 
 				// idx counts every entry, including ones already marked deleted, so it matches the
-				// position in Global.mCategoryArray rather than in the list box. If no name
-				// matches, idx equals Count and RemoveAt throws.
+				// position in Global.mCategoryArray rather than in the list box.
 				foreach (Category category in Global.mCategoryArray)
 				{
 					if (lstBoxCat.Text == category.CatName)
@@ -797,8 +805,10 @@ namespace IdenityLock
 			timerPref.Interval = Global.Instance.TmrLen;
 			if (txtBoxCat.Text == "")
 			{
+				timerPref.Enabled = false;
 				MessageBox.Show("Category names cannot be blank", "Error", MessageBoxButtons.OK,
 					MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				timerPref.Enabled = true;
 			}
 			else
 			{
@@ -837,8 +847,10 @@ namespace IdenityLock
 		{
 			if (Changed)
 			{
+				timerPref.Enabled = false;
 				DialogResult drPref = MessageBox.Show("Do you want to cancel making changes to user preferences?", "Confirm Cancel",
 					MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+				timerPref.Enabled = true;
 				timerPref.Interval = Global.Instance.TmrLen;
 				if (drPref == DialogResult.Yes)
 				{
@@ -927,7 +939,7 @@ namespace IdenityLock
 		{
 			timerPref.Interval = Global.Instance.TmrLen;
 			// If no swatch was clicked since the palette opened, intSelColorARBG still holds the
-			// previous choice, or zero on first use.
+			// button's own colour, which then stays.
 			switch (ActiveButton)
 			{
 				case "PanelColor":
@@ -1137,8 +1149,8 @@ namespace IdenityLock
 		{
 			txtBoxCat.Enabled = true;
 			btnCatAdd.Enabled = true;
-			btnCatDel.Enabled = true;
-			btnCatUpd.Enabled = true;
+			btnCatDel.Enabled = lstBoxCat.SelectedIndex != -1;
+			btnCatUpd.Enabled = lstBoxCat.SelectedIndex != -1;
 			lstBoxCat.Enabled = true;
 		}
 
@@ -1172,13 +1184,17 @@ namespace IdenityLock
 		}
 
 		/// <summary>
-		/// Leaving the form by any route saves; the timer is stopped first so the idle exit cannot
-		/// fire during or after the save.
+		/// Leaving the form for another window saves; the timer is stopped first so the idle exit
+		/// cannot fire during or after the save. A stopped timer means the form is closing or shows
+		/// its own message box, and then nothing is saved.
 		/// </summary>
 		private void PrefsForm_Deactivate(object sender, System.EventArgs e)
 		{
-			timerPref.Enabled = false;
-			SavePrefs();
+			if (timerPref.Enabled)
+			{
+				timerPref.Enabled = false;
+				SavePrefs();
+			}
 		}
 	}
 }

@@ -73,11 +73,29 @@ namespace IdentityLock.Tests
 				Answer(DialogResult.OK, () => AddCategory(prefs, "")));
 			AddCategory(prefs, "Bank");
 			AddCategory(prefs, "Email");
+			// With no category picked, after a delete answered No or the colour palette, Delete
+			// and Update have no category to act on.
+			Pick(prefs, "Email");
+			Assert.Single(Answer(DialogResult.No, () => Call(prefs, "btnCatDel_Click")));
+			Assert.False(Get<Button>(prefs, "btnCatUpd").Enabled);
+			Call(prefs, "btnPanelColor_Click");
+			Call(prefs, "BtnColorsOK_Click");
+			Assert.False(Get<Button>(prefs, "btnCatDel").Enabled);
 			Pick(prefs, "Bank");
 			Get<TextBox>(prefs, "txtBoxCat").Text = "Banks";
 			Call(prefs, "btnCatUpd_Click");
 			Pick(prefs, "Email");
+			// The device deactivates the form while its own message box is up: nothing is saved yet.
+			System.Windows.Forms.Timer host = new System.Windows.Forms.Timer();
+			host.Interval = 10;
+			host.Tick += delegate
+			{
+				host.Dispose();
+				Call(prefs, "PrefsForm_Deactivate");
+			};
+			host.Start();
 			Assert.Single(Answer(DialogResult.Yes, () => Call(prefs, "btnCatDel_Click")));
+			Assert.False(System.IO.File.Exists(CST.GetFilePath(CST.nameCatFile)));
 			Assert.Equal(new[] { "Banks" }, Categories(prefs));
 			ClickToolBar(prefs, "toolBarPref", 0);
 			Assert.True(prefs.IsDisposed);
@@ -90,6 +108,7 @@ namespace IdentityLock.Tests
 			Assert.False(prefs.IsDisposed);
 			Assert.Single(Answer(DialogResult.Yes, () => ClickToolBar(prefs, "toolBarPref", 2)));
 			Assert.True(prefs.IsDisposed);
+			Call(prefs, "PrefsForm_Deactivate");
 
 			ClickToolBar(form, "toolBar1", 0);
 			Assert.Equal(new[] { "Banks" }, Get<ComboBox>(OpenForm<NewRecForm>(), "comboCategory").Items.Cast<string>());
