@@ -32,7 +32,7 @@ namespace IdenityLock
                     _result = this.CatName.CompareTo(x2.CatName);
                     if (_result == 0)
                     {
-                        _result = -1 * this.CatName.CompareTo(x2.CatName);
+                        _result = -1 * this.UniqueID.CompareTo(x2.UniqueID);
                     }
                     break;
                 case SortPref.UniqueID:
@@ -40,7 +40,7 @@ namespace IdenityLock
                     _result = this.UniqueID.CompareTo(x2.UniqueID);
                     if (_result == 0)
                     {
-                        _result = -1 * this.UniqueID.CompareTo(x2.UniqueID);
+                        _result = -1 * this.CatName.CompareTo(x2.CatName);
                     }
                     break;
             }

@@ -1007,6 +1007,7 @@ namespace IdenityLock
 					this.timerMain.Enabled = false;
 					PassGenForm PassGen = new PassGenForm();
 					PassGen.ShowDialog();
+					PassGen.Dispose();
 					this.timerMain.Enabled = true;
 					this.timerMain.Interval = Global.Instance.TmrLen;
 					break;
@@ -1798,6 +1799,7 @@ namespace IdenityLock
 
 			// clip the panel widtch
 			this.pnlRecInfo.Height = 215 - (CONST_BASELINE * baseMov);
+			g.Dispose();
 		}
 
 		private void pnlRecInfo_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -2175,6 +2177,7 @@ namespace IdenityLock
 			this.timerMain.Enabled = false;
 			PassGenForm PassGen = new PassGenForm();
 			PassGen.ShowDialog();
+			PassGen.Dispose();
 			this.timerMain.Enabled = true;
 			this.timerMain.Interval = Global.Instance.TmrLen;
 		}
