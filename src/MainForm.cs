@@ -136,7 +136,7 @@ namespace IdenityLock
 			// Panel test
 			int id = 0;
 			WinReg wr = new WinReg();
-			wr.GetValue("b7_89qann_p_ierB", "LoginColor", ref id);
+			wr.GetValue(CST.strKeyName, CST.strValNameLogin, ref id);
 			if(id == 0)
 			{
 				Global.Instance.PnlLoginColor = Color.DarkKhaki.ToArgb();
@@ -150,7 +150,7 @@ namespace IdenityLock
 			panelLogin.BackColor = Color.FromArgb(Global.Instance.PnlLoginColor);
 			panelNewUser.BackColor = Color.FromArgb(Global.Instance.PnlLoginColor);
 
-			wr.GetValue("b7_89qann_p_ierB", "RecordColor", ref id);
+			wr.GetValue(CST.strKeyName, CST.strValNameRecClr, ref id);
 			if(id == 0)
 			{
 				Global.Instance.PnlRecordColor = Color.Gainsboro.ToArgb();
@@ -162,7 +162,7 @@ namespace IdenityLock
 			pnlRecInfo.BackColor = Color.FromArgb(Global.Instance.PnlRecordColor);
 
 			//set list view style
-			wr.GetValue("b7_89qann_p_ierB", "ListStyle", ref id);
+			wr.GetValue(CST.strKeyName, CST.strValListStyle, ref id);
 			if(id == 0)
 			{
 				Global.Instance.ListViewStyle = Global.RecViewStyle.details;
@@ -180,7 +180,7 @@ namespace IdenityLock
 			this.toolBarButton4.Enabled = false;      // disable Info button	
 
 			// set auto timer
-			wr.GetValue("b7_89qann_p_ierB", "Ddx", ref id);
+			wr.GetValue(CST.strKeyName, CST.strKeyValueDelay, ref id);
 			switch(id)
 			{
 				case 0:
@@ -1000,7 +1000,7 @@ namespace IdenityLock
 						this.toolBarButton5.ImageIndex = 7;
 						id = 0;
 					}
-					wr.SetValue("b7_89qann_p_ierB", "ListStyle", id);
+					wr.SetValue(CST.strKeyName, CST.strValListStyle, id);
 					break;
 					
 				case 5:

@@ -595,7 +595,7 @@ namespace IdenityLock
 			int intRecordColor = 0;
 			int intDelay = 0;
 
-			if (winreg.GetValue("b7_89qann_p_ierB", "LoginColor", ref intLoginColor))
+			if (winreg.GetValue(CST.strKeyName, CST.strValNameLogin, ref intLoginColor))
 			{
 				this.btnPanelColor.BackColor = Color.FromArgb(intLoginColor);
 			}
@@ -605,7 +605,7 @@ namespace IdenityLock
 			}
 
 
-			if (winreg.GetValue("b7_89qann_p_ierB", "RecordColor", ref intRecordColor))
+			if (winreg.GetValue(CST.strKeyName, CST.strValNameRecClr, ref intRecordColor))
 			{
 				this.btnRecordColor.BackColor = Color.FromArgb(intRecordColor);
 			}
@@ -617,7 +617,7 @@ namespace IdenityLock
 			// The stored value is the combo index, not milliseconds; SavePrefs writes
 			// SelectedIndex and maps it to a timer length. Only negative values fall back to the
 			// first entry, so a stored index above 8 reaches SelectedIndex unchecked.
-			if (winreg.GetValue("b7_89qann_p_ierB", "Ddx", ref intDelay))
+			if (winreg.GetValue(CST.strKeyName, CST.strKeyValueDelay, ref intDelay))
 			{
 				if (intDelay < 0)
 				{
@@ -881,15 +881,15 @@ namespace IdenityLock
 		{
 			WinReg sr = new WinReg();
 
-			sr.SetValue("b7_89qann_p_ierB", "LoginColor", this.btnPanelColor.BackColor.ToArgb());
+			sr.SetValue(CST.strKeyName, CST.strValNameLogin, this.btnPanelColor.BackColor.ToArgb());
 			Global.Instance.PnlLoginColor = this.btnPanelColor.BackColor.ToArgb();
 
-			sr.SetValue("b7_89qann_p_ierB", "RecordColor", this.btnRecordColor.BackColor.ToArgb());
+			sr.SetValue(CST.strKeyName, CST.strValNameRecClr, this.btnRecordColor.BackColor.ToArgb());
 			Global.Instance.PnlRecordColor = this.btnRecordColor.BackColor.ToArgb();
 
 			Functions.SaveCategories(Global.mCategoryArray);
 
-			sr.SetValue("b7_89qann_p_ierB", "Ddx", this.comboBoxDelay.SelectedIndex);
+			sr.SetValue(CST.strKeyName, CST.strKeyValueDelay, this.comboBoxDelay.SelectedIndex);
 
 			// Each case must stay in step with the combo items added in InitializeComponent: index
 			// 0 is "15 sec." giving 15000 ms, index 5 is "1 min." giving 60000, index 8 is "10
