@@ -1039,7 +1039,6 @@ namespace IdenityLock
 				// search this list for the record to delete then remove and re-insert in list
 				for(int i = 0; i < Global.mAllRecs.Count; i++)
 				{
-					DelItem = new Record();
 					DelItem = (Record)Global.mAllRecs[i];
 					
 					if(DelItem.UniqueID == Global.Instance.SelectedID)
@@ -1211,199 +1210,67 @@ namespace IdenityLock
 		private void CreateImageLists()
 		{
 			// use UP format
-			Image image0;
-			Image image1;
-			Image image2;
-			Image image3;
-			Image image4;
-			Image image5;
-			Image image6;
-			Image image7;
-			Image image8;
-			Image image9;
-			Image image10;
-			Image image11;
-			Image image12;
-			Image image13;
-			Image image14;
-			Image image15;
-			Image image16;
-			Image image17;
-			Image image18;
-			Image image19;
-			Image image20;
-			Image image21;
-			Image image22;
-			Image image23;
-			Image image24;
-			Image image25;
-			Image image26;
-
 			Global.smallImagesUp = new ImageList();
 
 			// Small Icons
-			image0 = IdenityLock.Properties.Resources.Image00;
-			Global.smallImagesUp.Images.Add(image0);
-
-			image1 = IdenityLock.Properties.Resources.Image01;
-			Global.smallImagesUp.Images.Add(image1);
-		
-			image2 = IdenityLock.Properties.Resources.Image02;
-			Global.smallImagesUp.Images.Add(image2);
-
-			image3 = IdenityLock.Properties.Resources.Image03;
-			Global.smallImagesUp.Images.Add(image3);
-
-			image4 = IdenityLock.Properties.Resources.Image04;
-			Global.smallImagesUp.Images.Add(image4);
-
-			image5 = IdenityLock.Properties.Resources.Image05;
-			Global.smallImagesUp.Images.Add(image5);
-
-			image6 = IdenityLock.Properties.Resources.Image06;
-			Global.smallImagesUp.Images.Add(image6);
-
-			image7 = IdenityLock.Properties.Resources.Image07;
-			Global.smallImagesUp.Images.Add(image7);
-
-			image8 = IdenityLock.Properties.Resources.Image08;
-			Global.smallImagesUp.Images.Add(image8);
-
-			image9 = IdenityLock.Properties.Resources.Image09;
-			Global.smallImagesUp.Images.Add(image9);
-
-			image10 = IdenityLock.Properties.Resources.Image10;
-			Global.smallImagesUp.Images.Add(image10);
-
-			image11 = IdenityLock.Properties.Resources.Image11;
-			Global.smallImagesUp.Images.Add(image11);
-
-			image12 = IdenityLock.Properties.Resources.Image12;
-			Global.smallImagesUp.Images.Add(image12);
-
-			image13 = IdenityLock.Properties.Resources.Image13;
-			Global.smallImagesUp.Images.Add(image13);
-
-			image14 = IdenityLock.Properties.Resources.Image14;
-			Global.smallImagesUp.Images.Add(image14);
-
-			image15 = IdenityLock.Properties.Resources.Image15;
-			Global.smallImagesUp.Images.Add(image15);
-
-			image16 = IdenityLock.Properties.Resources.Image16;
-			Global.smallImagesUp.Images.Add(image16);
-
-			image17 = IdenityLock.Properties.Resources.Image17;
-			Global.smallImagesUp.Images.Add(image17);
-
-			image18 = IdenityLock.Properties.Resources.Image18;
-			Global.smallImagesUp.Images.Add(image18);
-
-			image19 = IdenityLock.Properties.Resources.Image19;
-			Global.smallImagesUp.Images.Add(image19);
-
-			image20 = IdenityLock.Properties.Resources.Image20;
-			Global.smallImagesUp.Images.Add(image20);
-
-			image21 = IdenityLock.Properties.Resources.Image21;
-			Global.smallImagesUp.Images.Add(image21);
-
-			image22 = IdenityLock.Properties.Resources.Image22;
-			Global.smallImagesUp.Images.Add(image22);
-
-			image23 = IdenityLock.Properties.Resources.Image23;
-			Global.smallImagesUp.Images.Add(image23);
-
-			image24 = IdenityLock.Properties.Resources.Image24;
-			Global.smallImagesUp.Images.Add(image24);
-
-			image25 = IdenityLock.Properties.Resources.Image25;
-			Global.smallImagesUp.Images.Add(image25);
-
-			image26 = IdenityLock.Properties.Resources.Image26;
-			Global.smallImagesUp.Images.Add(image26);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image00);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image01);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image02);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image03);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image04);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image05);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image06);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image07);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image08);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image09);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image10);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image11);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image12);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image13);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image14);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image15);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image16);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image17);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image18);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image19);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image20);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image21);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image22);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image23);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image24);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image25);
+			Global.smallImagesUp.Images.Add(IdenityLock.Properties.Resources.Image26);
 
 			
 			// Large Icons
 			Global.largeImages = new ImageList();
 
-			image0 = IdenityLock.Properties.Resources.Image00_24b;
-			Global.largeImages.Images.Add(image0);
-
-			image1 = IdenityLock.Properties.Resources.Image01_24b;
-			Global.largeImages.Images.Add(image1);
-		
-			image2 = IdenityLock.Properties.Resources.Image02_24b;
-			Global.largeImages.Images.Add(image2);
-
-			image3 = IdenityLock.Properties.Resources.Image03_24b;
-			Global.largeImages.Images.Add(image3);
-
-			image4 = IdenityLock.Properties.Resources.Image04_24b;
-			Global.largeImages.Images.Add(image4);
-
-			image5 = IdenityLock.Properties.Resources.Image05_24b;
-			Global.largeImages.Images.Add(image5);
-
-			image6 = IdenityLock.Properties.Resources.Image06_24b;
-			Global.largeImages.Images.Add(image6);
-
-			image7 = IdenityLock.Properties.Resources.Image07_24b;
-			Global.largeImages.Images.Add(image7);
-
-			image8 = IdenityLock.Properties.Resources.Image08_24b;
-			Global.largeImages.Images.Add(image8);
-
-			image9 = IdenityLock.Properties.Resources.Image09_24b;
-			Global.largeImages.Images.Add(image9);
-
-			image10 = IdenityLock.Properties.Resources.Image10_24b;
-			Global.largeImages.Images.Add(image10);
-
-			image11 = IdenityLock.Properties.Resources.Image10_24b;
-			Global.largeImages.Images.Add(image11);
-
-			image12 = IdenityLock.Properties.Resources.Image11_24b;
-			Global.largeImages.Images.Add(image12);
-
-			image13 = IdenityLock.Properties.Resources.Image12_24b;
-			Global.largeImages.Images.Add(image13);
-
-			image14 = IdenityLock.Properties.Resources.Image13_24b;
-			Global.largeImages.Images.Add(image14);
-
-			image15 = IdenityLock.Properties.Resources.Image14_24b;
-			Global.largeImages.Images.Add(image15);
-
-			image16 = IdenityLock.Properties.Resources.Image15_24b;
-			Global.largeImages.Images.Add(image16);
-
-			image17 = IdenityLock.Properties.Resources.Image16_24b;
-			Global.largeImages.Images.Add(image17);
-
-			image18 = IdenityLock.Properties.Resources.Image17_24b;
-			Global.largeImages.Images.Add(image18);
-
-			image19 = IdenityLock.Properties.Resources.Image18_24b;
-			Global.largeImages.Images.Add(image19);
-
-			image20 = IdenityLock.Properties.Resources.Image19_24b;
-			Global.largeImages.Images.Add(image20);
-
-			image21 = IdenityLock.Properties.Resources.Image20_24b;
-			Global.largeImages.Images.Add(image21);
-
-			image22 = IdenityLock.Properties.Resources.Image21_24b;
-			Global.largeImages.Images.Add(image22);
-
-			image23 = IdenityLock.Properties.Resources.Image22_24b;
-			Global.largeImages.Images.Add(image23);
-
-			image24 = IdenityLock.Properties.Resources.Image23_24b;
-			Global.largeImages.Images.Add(image24);
-
-			image25 = IdenityLock.Properties.Resources.Image24_24b;
-			Global.largeImages.Images.Add(image25);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image00_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image01_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image02_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image03_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image04_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image05_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image06_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image07_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image08_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image09_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image10_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image10_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image11_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image12_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image13_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image14_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image15_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image16_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image17_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image18_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image19_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image20_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image21_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image22_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image23_24b);
+			Global.largeImages.Images.Add(IdenityLock.Properties.Resources.Image24_24b);
 		}
 
 		/// <summary>
@@ -1545,7 +1412,6 @@ namespace IdenityLock
 				}
 				if(rtnNum >= 0)
 				{
-					singleRec = new Record();
 					singleRec = (Record)Global.mListRecsArray[rtnNum];
 					FillRecordPanel();
 					ToolBarEnableFull();
@@ -1569,7 +1435,6 @@ namespace IdenityLock
 					{
 						if (rec.UniqueID == rtnNum.ToString())
 						{
-							singleRec = new Record();
 							singleRec = rec;
 							FillRecordPanel();
 							ToolBarEnableFull();
