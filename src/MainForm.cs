@@ -397,7 +397,7 @@ namespace IdenityLock
 			this.listViewRecs.Size = new System.Drawing.Size(240, 265);
 			this.listViewRecs.TabIndex = 2;
 			this.listViewRecs.View = System.Windows.Forms.View.Details;
-			this.listViewRecs.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
+			this.listViewRecs.SelectedIndexChanged += new System.EventHandler(this.listViewRecs_SelectedIndexChanged);
 			this.listViewRecs.KeyUp += new System.Windows.Forms.KeyEventHandler(this.listViewRecs_KeyUp);
 			// panelLogin
 			this.panelLogin.BackColor = System.Drawing.Color.DarkKhaki;
@@ -913,7 +913,7 @@ namespace IdenityLock
 		/// <summary>
 		/// set proper record based on user selection (list)
 		/// </summary>
-		private void listView1_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void listViewRecs_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			//reset autotimer
 			this.timerMain.Interval = Global.Instance.TmrLen;

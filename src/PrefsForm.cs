@@ -513,7 +513,7 @@ namespace IdenityLock
 			this.toolBarPref.ImageList = this.imageList1;
 			this.toolBarPref.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.toolBarPref.Name = "toolBarPref";
-			this.toolBarPref.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
+			this.toolBarPref.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBarPref_ButtonClick);
 			// 
 			// PrefsForm
 			// 
@@ -553,7 +553,7 @@ namespace IdenityLock
 
 		/// <summary>
 		/// The toolbar images set in InitializeComponent are replaced here; button 0 saves and
-		/// button 2 cancels, matching the indices tested in toolBar1_ButtonClick. m_Form is set
+		/// button 2 cancels, matching the indices tested in toolBarPref_ButtonClick. m_Form is set
 		/// after LoadControls, so nothing called from LoadControls may use it.
 		/// </summary>
 		public PrefsForm(MainForm mForm)
@@ -826,7 +826,7 @@ namespace IdenityLock
 		/// <summary>
 		/// Index 1 is the separator and does nothing.
 		/// </summary>
-		private void toolBar1_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
+		private void toolBarPref_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
 			switch (toolBarPref.Buttons.IndexOf(e.Button))
 			{

@@ -74,8 +74,7 @@ namespace IdentityLock.Tests
 		protected static void ClickToolBar(Form form, string toolBar, int button)
 		{
 			ToolBar bar = Get<ToolBar>(form, toolBar);
-			string handler = (form is NewRecForm) ? "toolBarNewRec_ButtonClick" : "toolBar1_ButtonClick";
-			Call(form, handler, bar, new ToolBarButtonClickEventArgs(bar.Buttons[button]));
+			Call(form, toolBar + "_ButtonClick", bar, new ToolBarButtonClickEventArgs(bar.Buttons[button]));
 		}
 
 		protected static bool Shows(Form form, string control)

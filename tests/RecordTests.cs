@@ -20,7 +20,7 @@ namespace IdentityLock.Tests
 		{
 			ListView list = Get<ListView>(form, "listViewRecs");
 			list.Items[item].Selected = true;
-			Call(form, "listView1_SelectedIndexChanged");
+			Call(form, "listViewRecs_SelectedIndexChanged");
 		}
 
 		[Fact]
