@@ -66,10 +66,10 @@ namespace IdenityLock
 		private System.Windows.Forms.Label lblRecFld07_st;
 		private System.Windows.Forms.Label lblRecWebsite_st;
 		private System.Windows.Forms.Label lblRecPhone_st;
-		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Label label3;
-		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.Label lblRecPwrd_st;
+		private System.Windows.Forms.Label lblRecUsername_st;
+		private System.Windows.Forms.Label lblRecAcctName_st;
+		private System.Windows.Forms.Label lblRecAcctType_st;
 		private System.Windows.Forms.Button btnRecOk;
 		private System.Windows.Forms.Label lblRegID;
 		private System.Windows.Forms.TextBox txtBoxReg;
@@ -88,14 +88,14 @@ namespace IdenityLock
 		private System.Windows.Forms.ToolBarButton toolBarButton5;
 		private System.Windows.Forms.Label lblOwnerName;
 		private System.Windows.Forms.Label lblOwner;
-		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label lblOwner_st;
 		private System.Windows.Forms.PictureBox pictureBox2;
 		private System.Windows.Forms.Label lblRecUsername;
 		private System.Windows.Forms.Label labelBuild;
 		private System.Windows.Forms.MenuItem menuItemPassGen;
 		private System.Windows.Forms.MenuItem menuItemPrefs;
 		private System.Windows.Forms.MenuItem menuItem4;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblVersion;
 
 		
 		#region CLASS METHODS
@@ -307,10 +307,10 @@ namespace IdenityLock
 			this.lblRecFld07_st = new System.Windows.Forms.Label();
 			this.lblRecWebsite_st = new System.Windows.Forms.Label();
 			this.lblRecPhone_st = new System.Windows.Forms.Label();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label3 = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
-			this.label11 = new System.Windows.Forms.Label();
+			this.lblRecPwrd_st = new System.Windows.Forms.Label();
+			this.lblRecUsername_st = new System.Windows.Forms.Label();
+			this.lblRecAcctName_st = new System.Windows.Forms.Label();
+			this.lblRecAcctType_st = new System.Windows.Forms.Label();
 			this.btnRecOk = new System.Windows.Forms.Button();
 			this.panelRegister = new System.Windows.Forms.Panel();
 			this.btnDemo = new System.Windows.Forms.Button();
@@ -322,8 +322,8 @@ namespace IdenityLock
 			this.panelAbout = new System.Windows.Forms.Panel();
 			this.labelBuild = new System.Windows.Forms.Label();
 			this.lblOwner = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblOwner_st = new System.Windows.Forms.Label();
+			this.lblVersion = new System.Windows.Forms.Label();
 			this.lblAboutDesc = new System.Windows.Forms.Label();
 			this.linkLabelFenvaRio = new System.Windows.Forms.LinkLabel();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -543,10 +543,10 @@ namespace IdenityLock
 			this.pnlRecInfo.Controls.Add(this.lblRecFld07_st);
 			this.pnlRecInfo.Controls.Add(this.lblRecWebsite_st);
 			this.pnlRecInfo.Controls.Add(this.lblRecPhone_st);
-			this.pnlRecInfo.Controls.Add(this.label4);
-			this.pnlRecInfo.Controls.Add(this.label3);
-			this.pnlRecInfo.Controls.Add(this.label2);
-			this.pnlRecInfo.Controls.Add(this.label11);
+			this.pnlRecInfo.Controls.Add(this.lblRecPwrd_st);
+			this.pnlRecInfo.Controls.Add(this.lblRecUsername_st);
+			this.pnlRecInfo.Controls.Add(this.lblRecAcctName_st);
+			this.pnlRecInfo.Controls.Add(this.lblRecAcctType_st);
 			this.pnlRecInfo.Controls.Add(this.btnRecOk);
 			this.pnlRecInfo.Location = new System.Drawing.Point(2, 2);
 			this.pnlRecInfo.Name = "pnlRecInfo";
@@ -643,30 +643,30 @@ namespace IdenityLock
 			this.lblRecPhone_st.Size = new System.Drawing.Size(85, 18);
 			this.lblRecPhone_st.Text = "Phone:";
 			this.lblRecPhone_st.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			// label4
-			this.label4.Location = new System.Drawing.Point(4, 57);
-			this.label4.Name = "label4";
-			this.label4.Size = new System.Drawing.Size(85, 18);
-			this.label4.Text = "Password/PIN:";
-			this.label4.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			// label3
-			this.label3.Location = new System.Drawing.Point(4, 39);
-			this.label3.Name = "label3";
-			this.label3.Size = new System.Drawing.Size(85, 18);
-			this.label3.Text = "Username:";
-			this.label3.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			// label2
-			this.label2.Location = new System.Drawing.Point(4, 21);
-			this.label2.Name = "label2";
-			this.label2.Size = new System.Drawing.Size(85, 18);
-			this.label2.Text = "Acct Name:";
-			this.label2.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			// label11
-			this.label11.Location = new System.Drawing.Point(4, 3);
-			this.label11.Name = "label11";
-			this.label11.Size = new System.Drawing.Size(85, 18);
-			this.label11.Text = "Acct Type:";
-			this.label11.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// lblRecPwrd_st
+			this.lblRecPwrd_st.Location = new System.Drawing.Point(4, 57);
+			this.lblRecPwrd_st.Name = "lblRecPwrd_st";
+			this.lblRecPwrd_st.Size = new System.Drawing.Size(85, 18);
+			this.lblRecPwrd_st.Text = "Password/PIN:";
+			this.lblRecPwrd_st.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// lblRecUsername_st
+			this.lblRecUsername_st.Location = new System.Drawing.Point(4, 39);
+			this.lblRecUsername_st.Name = "lblRecUsername_st";
+			this.lblRecUsername_st.Size = new System.Drawing.Size(85, 18);
+			this.lblRecUsername_st.Text = "Username:";
+			this.lblRecUsername_st.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// lblRecAcctName_st
+			this.lblRecAcctName_st.Location = new System.Drawing.Point(4, 21);
+			this.lblRecAcctName_st.Name = "lblRecAcctName_st";
+			this.lblRecAcctName_st.Size = new System.Drawing.Size(85, 18);
+			this.lblRecAcctName_st.Text = "Acct Name:";
+			this.lblRecAcctName_st.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// lblRecAcctType_st
+			this.lblRecAcctType_st.Location = new System.Drawing.Point(4, 3);
+			this.lblRecAcctType_st.Name = "lblRecAcctType_st";
+			this.lblRecAcctType_st.Size = new System.Drawing.Size(85, 18);
+			this.lblRecAcctType_st.Text = "Acct Type:";
+			this.lblRecAcctType_st.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// btnRecOk
 			this.btnRecOk.Location = new System.Drawing.Point(91, 190);
 			this.btnRecOk.Name = "btnRecOk";
@@ -734,8 +734,8 @@ namespace IdenityLock
 			// panelAbout
 			this.panelAbout.Controls.Add(this.labelBuild);
 			this.panelAbout.Controls.Add(this.lblOwner);
-			this.panelAbout.Controls.Add(this.label5);
-			this.panelAbout.Controls.Add(this.label1);
+			this.panelAbout.Controls.Add(this.lblOwner_st);
+			this.panelAbout.Controls.Add(this.lblVersion);
 			this.panelAbout.Controls.Add(this.lblAboutDesc);
 			this.panelAbout.Controls.Add(this.linkLabelFenvaRio);
 			this.panelAbout.Controls.Add(this.pictureBox1);
@@ -755,18 +755,18 @@ namespace IdenityLock
 			this.lblOwner.Name = "lblOwner";
 			this.lblOwner.Size = new System.Drawing.Size(134, 20);
 			this.lblOwner.Text = "--";
-			// label5
-			this.label5.Location = new System.Drawing.Point(10, 185);
-			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(90, 20);
-			this.label5.Text = "Registered to:";
-			this.label5.TextAlign = System.Drawing.ContentAlignment.TopRight;
-			// label1
-			this.label1.Location = new System.Drawing.Point(84, 129);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(73, 14);
-			this.label1.Text = "Ver. 1.0";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			// lblOwner_st
+			this.lblOwner_st.Location = new System.Drawing.Point(10, 185);
+			this.lblOwner_st.Name = "lblOwner_st";
+			this.lblOwner_st.Size = new System.Drawing.Size(90, 20);
+			this.lblOwner_st.Text = "Registered to:";
+			this.lblOwner_st.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// lblVersion
+			this.lblVersion.Location = new System.Drawing.Point(84, 129);
+			this.lblVersion.Name = "lblVersion";
+			this.lblVersion.Size = new System.Drawing.Size(73, 14);
+			this.lblVersion.Text = "Ver. 1.0";
+			this.lblVersion.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// lblAboutDesc
 			this.lblAboutDesc.Location = new System.Drawing.Point(7, 41);
 			this.lblAboutDesc.Name = "lblAboutDesc";
@@ -1471,7 +1471,7 @@ namespace IdenityLock
 			if(singleRec.AcctName == "")
 			{
 				this.lblRecAcctName.Hide();
-				this.label2.Hide();
+				this.lblRecAcctName_st.Hide();
 				baseMov++;
 			}
 			else
@@ -1480,18 +1480,18 @@ namespace IdenityLock
 				baseMov = baseMov - numLines;
 				this.lblRecAcctName.Height = CONST_BASELINE * (numLines + 1);
 				this.lblRecAcctName.Show();
-				this.label2.Show();
+				this.lblRecAcctName_st.Show();
 				numLines=0;
 			}
 
 			// Username 
-			this.label3.Location = new System.Drawing.Point(4, 39 - (CONST_BASELINE * baseMov));
+			this.lblRecUsername_st.Location = new System.Drawing.Point(4, 39 - (CONST_BASELINE * baseMov));
 
 			this.lblRecUsername.Text = singleRec.Username;
 			this.lblRecUsername.Location = new System.Drawing.Point(92, 39 - (CONST_BASELINE * baseMov));
 			if(singleRec.Username == "")
 			{
-				this.label3.Hide();
+				this.lblRecUsername_st.Hide();
 				this.lblRecUsername.Hide();
 				baseMov++;
 			}
@@ -1500,19 +1500,19 @@ namespace IdenityLock
 				numLines = (int)(g.MeasureString(this.lblRecUsername.Text, Font).Width / 138);
 				baseMov = baseMov - numLines;
 				this.lblRecUsername.Height = CONST_BASELINE * (numLines + 1);
-				this.label3.Show();
+				this.lblRecUsername_st.Show();
 				this.lblRecUsername.Show();
 				numLines=0;
 			}
 
 			// Password
-			this.label4.Location = new System.Drawing.Point(4, 57- (CONST_BASELINE * baseMov));
+			this.lblRecPwrd_st.Location = new System.Drawing.Point(4, 57- (CONST_BASELINE * baseMov));
 
 			this.lblRecPwrd.Text = singleRec.Password;
 			this.lblRecPwrd.Location = new System.Drawing.Point(92, 57 - (CONST_BASELINE * baseMov));
 			if(singleRec.Password == "")
 			{
-				this.label4.Hide();
+				this.lblRecPwrd_st.Hide();
 				this.lblRecPwrd.Hide();
 				baseMov++;
 			}
@@ -1521,7 +1521,7 @@ namespace IdenityLock
 				numLines = (int)(g.MeasureString(this.lblRecPwrd.Text, Font).Width / 138);
 				baseMov = baseMov - numLines;
 				this.lblRecPwrd.Height = CONST_BASELINE * (numLines + 1);
-				this.label4.Show();
+				this.lblRecPwrd_st.Show();
 				this.lblRecPwrd.Show();
 				numLines=0;
 			}
